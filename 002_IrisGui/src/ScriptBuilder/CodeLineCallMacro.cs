@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IrisGui.Configuration;
+using IrisGui.ConfigSettings;
 
 namespace IrisGui.ScriptBuilder {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Text;
-using IrisGui.Configuration;
+using IrisGui.ConfigSettings;
 
 namespace IrisGui.ScriptBuilder {
     /// <summary>

@@ -1669,28 +1669,4 @@ namespace IrisGui.ThemeBuilder
             }
         }
     }
-    /// <summary>
-    /// Input class for when a user changes the gui spacings
-    /// </summary>
-    internal class PanelSpacingInput
-    {
-        /// <summary>
-        /// Top to Bottom hold whatever the dialog returned; callers copy them only when Result is
-        /// OK.
-        /// </summary>
-        public DialogResult Result;
-        public int Top;
-        public int Left;
-        public int Right;
-        public int Bottom;
-
-        public PanelSpacingInput(DialogResult result, int top, int left, int right, int bottom)
-        {
-            Result = result;
-            Top = top;
-            Left = left;
-            Right = right;
-            Bottom = bottom;
-        }
-    }
 }

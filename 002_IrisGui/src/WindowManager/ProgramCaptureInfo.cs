@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using IrisGui.Configuration;
+using IrisGui.ConfigSettings;
 
 namespace IrisGui.WindowManager
 {

@@ -1,0 +1,85 @@
+namespace IrisGui.ThemeBuilder
+{
+    partial class FrmThemeToLoad
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.lblThemes = new System.Windows.Forms.Label();
+            this.lstThemes = new System.Windows.Forms.ListBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblThemes
+            // 
+            this.lblThemes.Location = new System.Drawing.Point(12, 9);
+            this.lblThemes.Name = "lblThemes";
+            this.lblThemes.Size = new System.Drawing.Size(236, 20);
+            this.lblThemes.Text = "Themes:";
+            // 
+            // lstThemes
+            // 
+            this.lstThemes.Location = new System.Drawing.Point(12, 32);
+            this.lstThemes.Name = "lstThemes";
+            this.lstThemes.Size = new System.Drawing.Size(236, 160);
+            this.lstThemes.SelectedIndexChanged += new System.EventHandler(this.lstThemes_SelectedIndexChanged);
+            this.lstThemes.DoubleClick += new System.EventHandler(this.lstThemes_DoubleClick);
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(92, 200);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.Text = "OK";
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(173, 200);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            // 
+            // FrmThemeToLoad
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(260, 230);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.lstThemes);
+            this.Controls.Add(this.lblThemes);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.Name = "FrmThemeToLoad";
+            this.Text = "Choose Theme";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblThemes;
+        private System.Windows.Forms.ListBox lstThemes;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+    }
+}
