@@ -358,8 +358,8 @@ namespace ParallaxControllerLibrary
         }
 
         /// <summary>
-        /// The result subtracts the 750 centre and this servo's zero offset from the raw reading.
-        /// It returns 1 when not connected or when the servo is invalid.
+        /// The position is the raw reading less the 750 centre and this servo's zero offset. It
+        /// returns the serial layer's result, or 1 when not connected or when the servo is invalid.
         /// </summary>
         public int GetServoPosition(int pod, int servo, out int position)
         {
@@ -367,7 +367,11 @@ namespace ParallaxControllerLibrary
             servo = GetAbsServo(pod, servo);
             if (connected)
                 if (servo >= 0)
-                    return SerialInterface.GetServoPosition(comPort, baud, servo, out position) - 750 - zeroAdjustment[servo];
+                {
+                    int result = SerialInterface.GetServoPosition(comPort, baud, servo, out position);
+                    position = position - 750 - zeroAdjustment[servo];
+                    return result;
+                }
             return 1;
         }
 

@@ -402,6 +402,17 @@ namespace ParallaxControllerLibrary
 				// caller until they finish.
 				foreach(string line in macro.lines)
 					RunLineHelper(controller, ref macros, pod, line);
+
+				// The run has ended, so the pod's flag is cleared under its mutex.
+				Mutex podMutex = pod == 1 ? pod1Mutex : pod == 2 ? pod2Mutex : pod3Mutex;
+				podMutex.WaitOne();
+				if(pod == 1)
+					pod1ScriptExecuting = false;
+				else if(pod == 2)
+					pod2ScriptExecuting = false;
+				else
+					pod3ScriptExecuting = false;
+				podMutex.ReleaseMutex();
 			}
 		}
 

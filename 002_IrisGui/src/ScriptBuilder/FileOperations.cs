@@ -30,13 +30,8 @@ namespace IrisGui.ScriptBuilder
                 sb.Append(m.FormattedCode + Environment.NewLine);
             sb.Append(textXmlEnd + Environment.NewLine);
 
-            //Save text to appropriate location
-            string filename = filepath.Substring(filepath.LastIndexOf("\\")+1);
-            // The file is written under the first "bin" folder in the path, not at filepath
-            // itself. For example, C:\x\bin\Debug\a.txt becomes
-            // C:\x\bin\config\parallax\scripts\a.txt. Without "bin", IndexOf gives -1, so the
-            // prefix is the first two characters.
-            string parallaxPath = filepath.Substring(0, filepath.IndexOf("bin") + 3) + "\\config\\parallax\\scripts\\" + filename;
+            // The file is written at filepath itself, and its folder is created when missing.
+            string parallaxPath = filepath;
             try
             {
                 // Returns Retry when the user declines to overwrite, OK after writing, and Abort
@@ -50,7 +45,7 @@ namespace IrisGui.ScriptBuilder
                     }
                 if (File.Exists(parallaxPath))
                     File.Delete(parallaxPath);
-                string dir = filepath.Substring(0, filepath.IndexOf("bin") + 3) + "\\config\\parallax\\scripts";
+                string dir = Path.GetDirectoryName(filepath);
                 if (!Directory.Exists(dir))
                     Directory.CreateDirectory(dir);
                 File.WriteAllText(parallaxPath, sb.ToString());
@@ -189,7 +184,7 @@ namespace IrisGui.ScriptBuilder
             List<int> motorIds = new List<int>();
             List<int> motorMoveAmounts = new List<int>();
             
-            // Each comma-separated part must read "id to pos", with id 1..6 and pos -1400..1400.
+            // Each comma-separated part must read "id to pos", with id 1..7 and pos -1400..1400.
             // Invalid parts are skipped silently, and the line still counts as understood if one
             // part is valid. For example, "move 1 to 100, 9 to 5" keeps only motor 1.
             string[] motorMoveSets = code.Split(',');
@@ -210,7 +205,7 @@ namespace IrisGui.ScriptBuilder
                     //Verify that the motor id and move position are valid integers
                     int motorId = int.Parse(motorMoveParts[0]);
                     int movePos = int.Parse(motorMoveParts[2]);
-                    if (motorId > 0 && motorId < 7 && movePos >= -1400 && movePos <= 1400)
+                    if (motorId > 0 && motorId < 8 && movePos >= -1400 && movePos <= 1400)
                     {
                         motorIds.Add(motorId);
                         motorMoveAmounts.Add(movePos);
@@ -257,7 +252,7 @@ namespace IrisGui.ScriptBuilder
                 if (motorIdParts.Count() == 1 && IsInt32(motorIdParts[0]))
                 {
                     int motorId = int.Parse(motorIdParts[0]);
-                    if (motorId > 0 && motorId < 7)
+                    if (motorId > 0 && motorId < 8)
                     {
                         // Each valid id adds its own command, so valid ids are kept even when
                         // other ids on the line are rejected.

@@ -567,6 +567,7 @@ namespace IrisGui.ScriptBuilder
             this.btnAddCustomCode.TabIndex = 5;
             this.btnAddCustomCode.Text = "Add";
             this.btnAddCustomCode.UseVisualStyleBackColor = true;
+            this.btnAddCustomCode.Click += new System.EventHandler(this.btnAddCustomCode_Click);
             // 
             // lblCommands
             // 

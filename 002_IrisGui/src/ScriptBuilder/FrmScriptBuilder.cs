@@ -467,6 +467,15 @@ namespace IrisGui.ScriptBuilder
             OrderMacros();
         }
 
+        private void AddCommandCustomToSelectedMacro(string code)
+        {
+            changesSaved = false;
+
+            if (selectedMacro != null)
+                selectedMacro.AddCommandCustom(code);
+            OrderMacros();
+        }
+
         private void Form1_ResizeEnd(object sender, EventArgs e)
         {
             int border = pnlRobixGraphic.Left;
@@ -698,6 +707,16 @@ namespace IrisGui.ScriptBuilder
             }
 
             AddCommandCallMacroToSelectedMacro(cmbCallMacro.SelectedItem.ToString());
+        }
+
+        private void btnAddCustomCode_Click(object sender, EventArgs e)
+        {
+            // An empty box adds nothing; the text box is cleared once the line is added.
+            if (txtCustomCode.Text != "")
+            {
+                AddCommandCustomToSelectedMacro(txtCustomCode.Text);
+                txtCustomCode.Text = "";
+            }
         }
 
         private void btnMotorOn_Click(object sender, EventArgs e)

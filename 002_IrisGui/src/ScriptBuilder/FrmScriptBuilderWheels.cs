@@ -376,10 +376,10 @@ namespace IrisGui.ScriptBuilder
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-                sb.Append(unshowableMacros[0].ToString());
+                sb.Append(unshowableMacros[0].MacroName);
                 for (int i = 1; i < unshowableMacros.Count; i++)
                 {
-                    sb.Append(", " + unshowableMacros[i].ToString());
+                    sb.Append(", " + unshowableMacros[i].MacroName);
                 }
 
                 MessageBox.Show("The following macros cannot be edited because they contain functionality not " +

@@ -657,7 +657,7 @@ namespace IrisGui.ThemeBuilder
 
         private void lblMainTitle_Click(object sender, EventArgs e)
         {
-            showLabelMenu(lblMainTitle);
+            showMainTitleMenu(lblMainTitle);
         }
 
         private void lblMainText_Click(object sender, EventArgs e)
@@ -667,7 +667,7 @@ namespace IrisGui.ThemeBuilder
 
         private void lblInteriorTitle_Click(object sender, EventArgs e)
         {
-            showLabelMenu(lblInteriorTitle);
+            showInternalTitleMenu(lblInteriorTitle);
         }
 
         private void lblInteriorText_Click(object sender, EventArgs e)
