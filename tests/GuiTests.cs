@@ -1,7 +1,10 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using IrisGui;
+using IrisGui.ConfigSettings;
+using IrisGui.ThemeBuilder;
 using Xunit;
 using static IrisTests.TestSupport;
 
@@ -9,6 +12,10 @@ namespace IrisTests
 {
     public class GuiTests
     {
+        private static readonly string[] configFiles = {
+            "GuiConfig/Iris5/guiLaunch.dat", "GuiConfig/Iris5/guiProgramTitles.dat", "config/ModuleInfo.dat",
+            "config/config.dat", "ptActionResponse.dat", "GuiConfig/Themes/current.dat" };
+
         public GuiTests()
         {
             TestSupport.Start();
@@ -26,11 +33,144 @@ namespace IrisTests
             }
         }
 
-        [Fact]
-        public void MessageBoxesAreAnswered()
+        private static string[] Lines(string file)
         {
-            var seen = Answering(() => MessageBox.Show("hello there"));
-            Assert.Equal(new[] { "hello there" }, seen);
+            return File.ReadAllLines(Path.Combine(Folder, file));
+        }
+
+        [Fact]
+        public void ConfigurationTabsLoadEditAndSaveTheirFiles()
+        {
+            using (new Restore(configFiles))
+            using (FrmConfigProperties form = new FrmConfigProperties())
+            {
+                Assert.Equal("1000", Get<TextBox>(form, "txtStartupProgramsTimeBetween").Text);
+                Get<TextBox>(form, "txtStartupProgramsNewLineTitle").Text = "Extra";
+                Get<TextBox>(form, "txtStartupProgramsNewLinePath").Text = "extra.exe";
+                Call(form, "btnStartupProgramsAddLine_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "timeBetweenLaunches=1000", "titleOpenDone=CCP", "relativeIrisBase=\\002_IrisGui\\bin\\Debug\\net48",
+                    "CCP;CCPServer.exe", "Extra;extra.exe" }, Lines(configFiles[0]));
+
+                Get<TextBox>(form, "txtPtInterfaceMessage").Text = "GO";
+                Get<TextBox>(form, "txtPtInterfaceTo").Text = "ARM";
+                Call(form, "btnPtInterfaceAdd_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "GO;ARM; ; ; " }, Lines(configFiles[4]));
+
+                Get<TextBox>(form, "txtCcpNewModuleName").Text = "ARM";
+                Call(form, "btnCcpAdd_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "1", "ARM" }, Lines(configFiles[2]));
+
+                Get<TextBox>(form, "txtCcpPort").Text = "48700";
+                Call(form, "txtCcpPort_Leave", null, EventArgs.Empty);
+                Assert.Equal(new[] { "IP: 127.0.0.1", "PORT: 48700" }, Lines(configFiles[3]));
+
+                Get<ComboBox>(form, "cmbGuiWindowsShow").Text = "Hide";
+                Get<TextBox>(form, "txtGuiWindowsTitle").Text = "Arm";
+                Get<TextBox>(form, "txtGuiWindowsDisplayTitle").Text = "Arm Control";
+                Get<TextBox>(form, "txtGuiWindowsIconPath").Text = "arm.png";
+                Call(form, "btnGuiWindowsAdd_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Show;CCP;CCP Router;ccp.png", "Hide;Arm;Arm Control;arm.png" }, Lines(configFiles[1]));
+
+                using (FrmConfigProperties reopened = new FrmConfigProperties())
+                {
+                    Assert.Equal(2, Get<ListBox>(reopened, "lstStartupProgramsLines").Items.Count);
+                    Assert.Equal("48700", Get<TextBox>(reopened, "txtCcpPort").Text);
+                    Assert.Equal("ARM", Get<ListBox>(reopened, "lstCcpModules").Items[0]);
+                }
+            }
+        }
+
+        [Fact]
+        public void ConfigurationRevertsABadPortAndSaysSo()
+        {
+            using (new Restore(configFiles))
+            using (FrmConfigProperties form = new FrmConfigProperties())
+            {
+                Get<TextBox>(form, "txtCcpPort").Text = "port";
+                var messages = Answering(() => Call(form, "txtCcpPort_Leave", null, EventArgs.Empty));
+                Assert.Equal(new[] { "Invalid Port Number" }, messages);
+                Assert.Equal("48600", Get<TextBox>(form, "txtCcpPort").Text);
+                Assert.Equal(new[] { "IP: 127.0.0.1", "PORT: 48600" }, Lines(configFiles[3]));
+            }
+        }
+
+        private static DialogResult ChooseTheme(Form dialog, string theme)
+        {
+            if (dialog is FrmThemeToLoad)
+                Get<ListBox>(dialog, "lstThemes").SelectedItem = theme;
+            if (dialog is FrmSaveAs)
+                Get<TextBox>(dialog, "txtThemeName").Text = theme;
+            return DialogResult.OK;
+        }
+
+        [Fact]
+        public void ThemeBuilderSavesAThemeThatLoadsBackAndRefusesLockedOrCurrentThemes()
+        {
+            string saved = Path.Combine(IrisGuiVariables.ThemesAbsolutePath.Replace('\\', '/'), "tested");
+            using (new Restore(configFiles))
+            using (FrmThemeBuilder builder = new FrmThemeBuilder())
+            {
+                try
+                {
+                    Answering(() => Call(builder, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "default"));
+                    Get<Label>(builder, "lblMainTitle").BackColor = Color.FromArgb(10, 20, 30);
+                    Answering(() => Call(builder, "btnSaveAs_Click", null, EventArgs.Empty), d => ChooseTheme(d, "tested"));
+                    Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "Panel"), "*.jpg").Length);
+                    Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "PanelInternal"), "*.jpg").Length);
+                    Assert.Equal("10,20,30", File.ReadAllLines(Path.Combine(saved, "theme.dat"))[7]);
+
+                    using (FrmThemeBuilder loader = new FrmThemeBuilder())
+                    {
+                        Answering(() => Call(loader, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "tested"));
+                        Assert.Equal(Color.FromArgb(10, 20, 30), Get<Label>(loader, "lblMainTitle").BackColor);
+                        Assert.NotNull(Get<PictureBox>(loader, "picBorderTopLeft").BackgroundImage);
+                    }
+
+                    var locked = Answering(() => Call(builder, "SaveTheme", "default"));
+                    Assert.Equal(new[] { "Theme is locked. It cannot be overwritten." }, locked);
+
+                    // Change Theme applies the chosen theme and keeps it in current.dat.
+                    using (Form parent = new Form())
+                        Answering(() => Assert.True(new IrisGui.ThemeSetter.ThemeSetter().LoadTheme(parent)), d => ChooseTheme(d, "tested"));
+                    Assert.Equal("tested", IrisGuiVariables.CurrentGuiName);
+                    Assert.Equal(Color.FromArgb(10, 20, 30), IrisGuiVariables.MainTitleBackgroundColor);
+                    Assert.Equal(new[] { "tested" }, Lines("GuiConfig/Themes/current.dat"));
+
+                    var current = Answering(() => Call(builder, "SaveTheme", "tested"));
+                    Assert.Equal(new[] { "Cannot overwrite the current theme.  Save as a different name and then change the current theme." }, current);
+                }
+                finally
+                {
+                    IrisGuiVariables.SetTheme("default", false);
+                    if (Directory.Exists(saved))
+                        Directory.Delete(saved, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void SetThemeFailsOnABadHeightLineWhileColoursAndSpacingFallBack()
+        {
+            string broken = Path.Combine(IrisGuiVariables.ThemesAbsolutePath.Replace('\\', '/'), "broken");
+            Directory.CreateDirectory(broken);
+            try
+            {
+                File.WriteAllLines(Path.Combine(broken, "theme.dat"), new[] { "1,2,3", "x", "", "", "", "", "", "", "", "", "", "1,2", "5,6,7,8", "tall", "10" });
+                var messages = Answering(() => Assert.False(IrisGuiVariables.SetTheme("broken", false)));
+                Assert.Equal(new[] { "Error: Could not load 'broken' theme" }, messages);
+                Assert.Equal("default", IrisGuiVariables.CurrentGuiName);
+            }
+            finally
+            {
+                Directory.Delete(broken, true);
+                IrisGuiVariables.SetTheme("default", false);
+            }
+
+            Assert.Equal(Color.FromArgb(1, 2, 3), IrisGuiVariables.ParseColor("1,2,3,4"));
+            Assert.Equal(Color.Black, IrisGuiVariables.ParseColor("256,0,0"));
+            Assert.Equal(Color.Black, IrisGuiVariables.ParseColor(null));
+            Assert.Equal(new[] { 4, 3, 2, 1 }, IrisGuiVariables.ParseSpacing("4,3,2,1"));
+            Assert.Equal(new int[4], IrisGuiVariables.ParseSpacing("4,3,2"));
         }
     }
 }

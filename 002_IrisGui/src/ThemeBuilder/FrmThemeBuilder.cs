@@ -1099,7 +1099,7 @@ namespace IrisGui.ThemeBuilder
                 String fileName = openFileDialog.FileName;
                 // Remembers the folder for the next dialog: "C:\img\a.png" gives "C:\img". It is
                 // updated even when the file then fails to load.
-                lastDirectory = fileName.Substring(0, fileName.LastIndexOf("\\"));
+                lastDirectory = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar));
                 try
                 {
                     // The returned image keeps its file open until it is disposed.
