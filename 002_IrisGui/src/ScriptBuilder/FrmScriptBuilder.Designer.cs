@@ -550,7 +550,6 @@ namespace IrisGui.ScriptBuilder
             this.groupBox5.TabIndex = 12;
             this.groupBox5.TabStop = false;
             this.groupBox5.Text = "Custom CodeLine";
-            this.groupBox5.Visible = false;
             // 
             // txtCustomCode
             // 

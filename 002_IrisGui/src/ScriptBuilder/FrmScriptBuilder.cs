@@ -524,7 +524,7 @@ namespace IrisGui.ScriptBuilder
             this.pnlAddMacro.Top = this.btnLoad.Bottom + 5;
             this.pnlWait.Top = this.pnlAddMacro.Bottom + 5;
             this.pnlCallMacro.Top = this.pnlAddMacro.Top;
-            this.groupBox5.Top = this.pnlMotorMove.Bottom + 5;
+            this.groupBox5.Top = this.pnlWait.Bottom + 5;
             this.pnlMotorPower.Top = this.pnlWait.Top;
 
             //x offset for panels
