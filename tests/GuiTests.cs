@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using IrisGui;
 using IrisGui.ConfigSettings;
@@ -114,10 +115,23 @@ namespace IrisTests
                 {
                     Answering(() => Call(builder, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "default"));
                     Get<Label>(builder, "lblMainTitle").BackColor = Color.FromArgb(10, 20, 30);
+                    Answering(() => Call(builder, "lblPanelSpacingMain_Click", null, EventArgs.Empty), d =>
+                    {
+                        Get<NumericUpDown>(d, "numTop").Value = 40;
+                        Get<NumericUpDown>(d, "numRight").Value = 12;
+                        return DialogResult.OK;
+                    });
+                    builder.GetType().GetField("curLabelToEdit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(builder, Get<Label>(builder, "lblMainTitle"));
+                    Answering(() => Call(builder, "changeMainTitleHeight", null, EventArgs.Empty), d =>
+                    {
+                        Get<NumericUpDown>(d, "numValue").Value = 24;
+                        return DialogResult.OK;
+                    });
                     Answering(() => Call(builder, "btnSaveAs_Click", null, EventArgs.Empty), d => ChooseTheme(d, "tested"));
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "Panel"), "*.jpg").Length);
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "PanelInternal"), "*.jpg").Length);
-                    Assert.Equal("10,20,30", File.ReadAllLines(Path.Combine(saved, "theme.dat"))[7]);
+                    string[] theme = File.ReadAllLines(Path.Combine(saved, "theme.dat"));
+                    Assert.Equal(new[] { "10,20,30", "40,16,12,16", "24" }, new[] { theme[7], theme[11], theme[13] });
 
                     using (FrmThemeBuilder loader = new FrmThemeBuilder())
                     {
