@@ -98,9 +98,9 @@ namespace IrisTests
         private static DialogResult ChooseTheme(Form dialog, string theme)
         {
             if (dialog is FrmThemeToLoad)
-                Get<ListBox>(dialog, "lstThemes").SelectedItem = theme;
+                Get<ListBox>(dialog, "lstScripts").SelectedItem = theme;
             if (dialog is FrmSaveAs)
-                Get<TextBox>(dialog, "txtThemeName").Text = theme;
+                Get<TextBox>(dialog, "txtFilename").Text = theme;
             return DialogResult.OK;
         }
 

@@ -71,6 +71,8 @@ namespace IrisTests
         public static T Get<T>(object target, string field)
         {
             Type type = target as Type ?? target.GetType();
+            while (type.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                type = type.BaseType;
             return (T)type.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .GetValue(target is Type ? null : target);
         }

@@ -28,7 +28,7 @@ namespace IrisGui.ScriptBuilder
             this.lblScripts.Location = new System.Drawing.Point(12, 9);
             this.lblScripts.Name = "lblScripts";
             this.lblScripts.Size = new System.Drawing.Size(236, 20);
-            this.lblScripts.Text = "Scripts:";
+            this.lblScripts.Text = "Choose one:";
             // 
             // lstScripts
             // 

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace IrisGui.ScriptBuilder
@@ -16,15 +18,20 @@ namespace IrisGui.ScriptBuilder
         }
 
         public RobixLoad(string scriptsFolder)
+            : this(Directory.Exists(scriptsFolder) ? Directory.GetFiles(scriptsFolder, "*.script").Select(Path.GetFileNameWithoutExtension) : new string[0])
+        {
+        }
+
+        /// <summary>
+        /// Offers the given names to choose from.
+        /// </summary>
+        protected RobixLoad(IEnumerable<string> names)
         {
             InitializeComponent();
             btnOK.Enabled = false;
-            if (Directory.Exists(scriptsFolder))
+            foreach (string name in names)
             {
-                foreach (string file in Directory.GetFiles(scriptsFolder, "*.script"))
-                {
-                    lstScripts.Items.Add(Path.GetFileNameWithoutExtension(file));
-                }
+                lstScripts.Items.Add(name);
             }
         }
 

@@ -28,7 +28,7 @@ namespace IrisGui.ScriptBuilder
             this.lblFilename.Location = new System.Drawing.Point(12, 9);
             this.lblFilename.Name = "lblFilename";
             this.lblFilename.Size = new System.Drawing.Size(236, 20);
-            this.lblFilename.Text = "Script name:";
+            this.lblFilename.Text = "Name:";
             // 
             // txtFilename
             // 

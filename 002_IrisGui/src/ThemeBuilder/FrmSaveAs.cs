@@ -1,20 +1,18 @@
-using System.Windows.Forms;
-
 namespace IrisGui.ThemeBuilder
 {
     /// <summary>
-    /// Asks for the name of the theme to save.
+    /// Asks for the name of the theme to save: the script builder's name dialog, titled for themes.
     /// </summary>
-    public partial class FrmSaveAs : Form
+    public class FrmSaveAs : ScriptBuilder.RobixSaveAs
     {
         public string ThemeName
         {
-            get { return txtThemeName.Text; }
+            get { return Filename; }
         }
 
-        public FrmSaveAs()
+        public FrmSaveAs() : base("")
         {
-            InitializeComponent();
+            Text = "Save Theme As";
         }
     }
 }

@@ -1,38 +1,22 @@
-using System;
 using System.IO;
-using System.Windows.Forms;
+using System.Linq;
 
 namespace IrisGui.ThemeBuilder
 {
     /// <summary>
-    /// Lists the theme folders under the themes folder and returns the chosen theme's name.
+    /// Lists the theme folders under the themes folder and returns the chosen theme's name, in
+    /// the script builder's choice dialog.
     /// </summary>
-    public partial class FrmThemeToLoad : Form
+    public class FrmThemeToLoad : ScriptBuilder.RobixLoad
     {
         public string Theme
         {
-            get { return (string)lstThemes.SelectedItem; }
+            get { return Scriptname; }
         }
 
-        public FrmThemeToLoad()
+        public FrmThemeToLoad() : base(Directory.GetDirectories(IrisGuiVariables.ThemesAbsolutePath).Select(Path.GetFileName))
         {
-            InitializeComponent();
-            btnOK.Enabled = false;
-            foreach (string folder in Directory.GetDirectories(IrisGuiVariables.ThemesAbsolutePath))
-            {
-                lstThemes.Items.Add(Path.GetFileName(folder));
-            }
-        }
-
-        private void lstThemes_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            btnOK.Enabled = lstThemes.SelectedItem != null;
-        }
-
-        private void lstThemes_DoubleClick(object sender, EventArgs e)
-        {
-            if (lstThemes.SelectedItem != null)
-                DialogResult = DialogResult.OK;
+            Text = "Choose Theme";
         }
     }
 }
