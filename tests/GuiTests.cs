@@ -114,6 +114,7 @@ namespace IrisTests
                 try
                 {
                     Answering(() => Call(builder, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "default"));
+                    Assert.Equal(34 - 16, Get<Label>(builder, "lblInteriorTitle").Top);
                     Get<Label>(builder, "lblMainTitle").BackColor = Color.FromArgb(10, 20, 30);
                     Answering(() => Call(builder, "lblPanelSpacingMain_Click", null, EventArgs.Empty), d =>
                     {
@@ -122,8 +123,10 @@ namespace IrisTests
                         return DialogResult.OK;
                     });
                     builder.GetType().GetField("curLabelToEdit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(builder, Get<Label>(builder, "lblMainTitle"));
+                    decimal shownHeight = 0;
                     Answering(() => Call(builder, "changeMainTitleHeight", null, EventArgs.Empty), d =>
                     {
+                        shownHeight = Get<NumericUpDown>(d, "numValue").Value;
                         Get<NumericUpDown>(d, "numValue").Value = 24;
                         return DialogResult.OK;
                     });
@@ -131,7 +134,8 @@ namespace IrisTests
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "Panel"), "*.jpg").Length);
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "PanelInternal"), "*.jpg").Length);
                     string[] theme = File.ReadAllLines(Path.Combine(saved, "theme.dat"));
-                    Assert.Equal(new[] { "10,20,30", "40,16,12,16", "24" }, new[] { theme[7], theme[11], theme[13] });
+                    Assert.Equal(20, shownHeight);
+                    Assert.Equal(new[] { "10,20,30", "40,16,12,16", "24", "16" }, new[] { theme[7], theme[11], theme[13], theme[14] });
 
                     using (FrmThemeBuilder loader = new FrmThemeBuilder())
                     {

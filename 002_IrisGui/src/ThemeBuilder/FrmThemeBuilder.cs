@@ -1403,6 +1403,10 @@ namespace IrisGui.ThemeBuilder
                 interiorSpacingR = interiorSpacing[2];
                 interiorSpacingB = interiorSpacing[3];
 
+                // The two title heights follow the spacings, in the order SaveTheme writes them.
+                mainTitleHeight = int.Parse(sr.ReadLine());
+                interiorTitleHeight = int.Parse(sr.ReadLine());
+
                 this.Text = "Theme Builder - " + themeName;
             }
             catch
