@@ -171,6 +171,14 @@ namespace IrisTests
                     string[] log = ParallaxTests.Logged(() => Assert.True((bool)Call(wheels, "RunSelectedMacro")));
                     Assert.Contains("ASP channel 7 ramp 10 to 1250", log);
                     Assert.Contains("ASP channel 8 ramp 10 to 250", log);
+
+                    // Loading over the edited macros shows and hands clicks to the loaded columns only.
+                    wheels.Show();
+                    Click(wheels, "btnLoad", d => Name(d, "wheeltest"));
+                    MacroWheelMove reloaded = (MacroWheelMove)Get<ListBox>(wheels, "lstMacros").Items[0];
+                    Panel editor = Get<Panel>(wheels, "pnlEditor");
+                    Assert.Equal(2 * reloaded.WheelMovements.Count, editor.Controls.Cast<Control>().Count(c => c.Visible));
+                    Assert.Same(reloaded.WheelMovements[0][0].Panel, editor.GetChildAtPoint(new System.Drawing.Point(1, 1), GetChildAtPointSkip.Invisible));
                 }
 
                 using (FrmScriptBuilderWheels loaded = new FrmScriptBuilderWheels(3))

@@ -261,6 +261,8 @@ namespace IrisGui.ScriptBuilder
             
             //Clear Old Macros
             unshowableMacros = new List<Macro>();
+            HideAllMacroPanels();
+            selectedMacro = null;
             lstMacros.Items.Clear();
 
             //Show all relavent Macros
