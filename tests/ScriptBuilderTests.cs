@@ -174,6 +174,9 @@ namespace IrisTests
 
                     // Loading over the edited macros shows and hands clicks to the loaded columns only.
                     wheels.Show();
+                    AddMacro(wheels, "turn");
+                    Get<ListBox>(wheels, "lstMacros").SelectedIndex = 1;
+                    Click(wheels, "btnAddColumns10");
                     Click(wheels, "btnLoad", d => Name(d, "wheeltest"));
                     MacroWheelMove reloaded = (MacroWheelMove)Get<ListBox>(wheels, "lstMacros").Items[0];
                     Panel editor = Get<Panel>(wheels, "pnlEditor");
