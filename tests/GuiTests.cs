@@ -95,15 +95,6 @@ namespace IrisTests
             }
         }
 
-        private static DialogResult ChooseTheme(Form dialog, string theme)
-        {
-            if (dialog is FrmThemeToLoad)
-                Get<ListBox>(dialog, "lstScripts").SelectedItem = theme;
-            if (dialog is FrmSaveAs)
-                Get<TextBox>(dialog, "txtFilename").Text = theme;
-            return DialogResult.OK;
-        }
-
         [Fact]
         public void ThemeBuilderSavesAThemeThatLoadsBackAndRefusesLockedOrCurrentThemes()
         {
@@ -113,7 +104,7 @@ namespace IrisTests
             {
                 try
                 {
-                    Answering(() => Call(builder, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "default"));
+                    Answering(() => Call(builder, "btnLoad_Click", null, EventArgs.Empty), d => Name(d, "default"));
                     Assert.Equal(34 - 16, Get<Label>(builder, "lblInteriorTitle").Top);
                     Get<Label>(builder, "lblMainTitle").BackColor = Color.FromArgb(10, 20, 30);
                     Answering(() => Call(builder, "lblPanelSpacingMain_Click", null, EventArgs.Empty), d =>
@@ -130,7 +121,7 @@ namespace IrisTests
                         Get<NumericUpDown>(d, "numValue").Value = 24;
                         return DialogResult.OK;
                     });
-                    Answering(() => Call(builder, "btnSaveAs_Click", null, EventArgs.Empty), d => ChooseTheme(d, "tested"));
+                    Answering(() => Call(builder, "btnSaveAs_Click", null, EventArgs.Empty), d => Name(d, "tested"));
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "Panel"), "*.jpg").Length);
                     Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "PanelInternal"), "*.jpg").Length);
                     string[] theme = File.ReadAllLines(Path.Combine(saved, "theme.dat"));
@@ -139,7 +130,7 @@ namespace IrisTests
 
                     using (FrmThemeBuilder loader = new FrmThemeBuilder())
                     {
-                        Answering(() => Call(loader, "btnLoad_Click", null, EventArgs.Empty), d => ChooseTheme(d, "tested"));
+                        Answering(() => Call(loader, "btnLoad_Click", null, EventArgs.Empty), d => Name(d, "tested"));
                         Assert.Equal(Color.FromArgb(10, 20, 30), Get<Label>(loader, "lblMainTitle").BackColor);
                         Assert.NotNull(Get<PictureBox>(loader, "picBorderTopLeft").BackgroundImage);
                     }
@@ -149,7 +140,7 @@ namespace IrisTests
 
                     // Change Theme applies the chosen theme and keeps it in current.dat.
                     using (Form parent = new Form())
-                        Answering(() => Assert.True(new IrisGui.ThemeSetter.ThemeSetter().LoadTheme(parent)), d => ChooseTheme(d, "tested"));
+                        Answering(() => Assert.True(new IrisGui.ThemeSetter.ThemeSetter().LoadTheme(parent)), d => Name(d, "tested"));
                     Assert.Equal("tested", IrisGuiVariables.CurrentGuiName);
                     Assert.Equal(Color.FromArgb(10, 20, 30), IrisGuiVariables.MainTitleBackgroundColor);
                     Assert.Equal(new[] { "tested" }, Lines("GuiConfig/Themes/current.dat"));

@@ -33,15 +33,6 @@ namespace IrisTests
             return string.Concat(Get<List<Macro>>(builder, "macros").Select(m => m.FormattedCode));
         }
 
-        private static DialogResult Name(Form dialog, string script)
-        {
-            if (dialog is RobixSaveAs)
-                Get<TextBox>(dialog, "txtFilename").Text = script;
-            if (dialog is RobixLoad)
-                Get<ListBox>(dialog, "lstScripts").SelectedItem = script;
-            return DialogResult.OK;
-        }
-
         private static void Delete(string script)
         {
             File.Delete(Path.Combine(Folder, "parallax", script + ".script"));

@@ -68,6 +68,19 @@ namespace IrisTests
             return messages;
         }
 
+        /// <summary>
+        /// Answers a name dialog (script or theme) with the given name, or picks it in a choice
+        /// dialog, and confirms.
+        /// </summary>
+        public static DialogResult Name(Form dialog, string name)
+        {
+            if (dialog is IrisGui.ScriptBuilder.RobixSaveAs)
+                Get<TextBox>(dialog, "txtFilename").Text = name;
+            if (dialog is IrisGui.ScriptBuilder.RobixLoad)
+                Get<ListBox>(dialog, "lstScripts").SelectedItem = name;
+            return DialogResult.OK;
+        }
+
         public static T Get<T>(object target, string field)
         {
             Type type = target as Type ?? target.GetType();
