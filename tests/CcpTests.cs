@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using CCPClient;
 using Xunit;
 
@@ -135,6 +136,39 @@ namespace IrisTests
             Assert.Equal("Type", Assert.Throws<MessageFieldLengthException>(() => new Message("A", "B", longField, "NONE", null)).getProblemFieldString());
             Assert.Equal("Flags", Assert.Throws<MessageFieldLengthException>(() => new Message("A", "B", "T", longField, null)).getProblemFieldString());
             new Message(new string('x', 50), "A", "T", "NONE", null);
+        }
+
+        [Fact]
+        public void ARouterThatHangsUpMidMessageGivesNoConnection()
+        {
+            // in a field, then in the attachment size
+            foreach (int sent in new[] { 20, 4 * CCPHelpers.MSG_FIELD_LEN + 2 })
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Task hangUp = Task.Run(() =>
+                {
+                    using (TcpClient peer = listener.AcceptTcpClient())
+                    {
+                        byte[] connect = new byte[4 * CCPHelpers.MSG_FIELD_LEN + 4];
+                        for (int read = 0; read < connect.Length; )
+                            read += peer.GetStream().Read(connect, read, connect.Length - read);
+                        peer.GetStream().Write(new byte[sent], 0, sent);
+                    }
+                    listener.Stop();
+                });
+                CCPClientPrimitive client = new CCPClientPrimitive("HUNG", new InetAddress("127.0.0.1"), ((IPEndPoint)listener.LocalEndpoint).Port);
+                Task<Message> connecting = Task.Run(() => client.connectToCCP());
+                Assert.True(connecting.Wait(5000), "connect still reading after " + sent + " bytes");
+                Assert.Null(connecting.Result);
+                hangUp.Wait();
+            }
+        }
+
+        [Fact]
+        public void EqualAddressesAreOneKey()
+        {
+            Assert.Single(new System.Collections.Generic.HashSet<InetAddress> { new InetAddress("127.0.0.1"), new InetAddress("127.0.0.1") });
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CCPClient
 {
@@ -244,7 +245,8 @@ namespace CCPClient
                 return false;
             }
 
-            if (marAttachment != m.getMarAttachment())
+            byte[] attachment = m.getMarAttachment();
+            if (marAttachment != attachment && (marAttachment == null || attachment == null || !marAttachment.SequenceEqual(attachment)))
             {
                 return false;
             }

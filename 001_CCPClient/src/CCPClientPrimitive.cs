@@ -59,6 +59,7 @@ namespace CCPClient
             shouldPurgeQ = false;
             shouldRemoveRules = true;
             IPandPortSet = true;
+            modIDSet = true;
             ready = true;
             ccpSocket = new TcpClient();
             iRules = new LinkedList<InterceptRule>();
@@ -134,13 +135,15 @@ namespace CCPClient
                 else
                 {
                     //we didn't get an acceptance of connection from CCP, so something is wrong
-                    //and we just return null
+                    //and we just close the socket and return null
+                    ccpSocket.Close();
                     return null;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                ccpSocket.Close();
             }
             return null;
         }
@@ -197,12 +200,14 @@ namespace CCPClient
                 }
                 else
                 {
+                    ccpSocket.Close();
                     return false;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                ccpSocket.Close();
                 return false;
             }
         }
@@ -277,7 +282,7 @@ namespace CCPClient
         }
 
         //receives and return an int representing the size of the data attachment to expect
-        //returns 0 if error, the data size if success. reads only 4 bytes.
+        //throws to the caller if error, returns the data size if success. reads only 4 bytes.
         int receiveDataSize()
         {
             int bytesRead = 0; //how many bytes we've received
@@ -289,13 +294,19 @@ namespace CCPClient
                 //get the total message size...
                 while (bytesRead < 4)
                 {
-                    bytesRead += ccpDIS.Read(sizeBuffer, bytesRead, 4 - bytesRead);
+                    int n = ccpDIS.Read(sizeBuffer, bytesRead, 4 - bytesRead);
+                    if (n <= 0)
+                    {
+                        throw new EndOfStreamException();
+                    }
+                    bytesRead += n;
                 }
                 dataSize = CCPHelpers.convertByteArraytoInt(sizeBuffer);
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
             return dataSize;
         }
@@ -308,7 +319,12 @@ namespace CCPClient
             byte[] buffer = new byte[CCPHelpers.MSG_FIELD_LEN + 1];
             while (numBytes < CCPHelpers.MSG_FIELD_LEN)
             {
-                numBytes = numBytes + ccpDIS.Read(buffer, numBytes, CCPHelpers.MSG_FIELD_LEN - numBytes);
+                int n = ccpDIS.Read(buffer, numBytes, CCPHelpers.MSG_FIELD_LEN - numBytes);
+                if (n <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                numBytes = numBytes + n;
             }
             return CCPHelpers.convertByteArraytoString(buffer);
         }

@@ -20,7 +20,7 @@ namespace CCPClient
         
         public bool isAnyLocalAddress()
         {
-            return IPAddress.IsLoopback(addr);
+            return addr.Equals(IPAddress.Any) || addr.Equals(IPAddress.IPv6Any);
         }
 
         public bool equals(InetAddress addr) {
@@ -36,7 +36,7 @@ namespace CCPClient
         }
         public override bool Equals(object obj)
         {
-            return equals(obj.ToString());
+            return obj != null && equals(obj.ToString());
         }
         public string getHostAddress() 
         {
@@ -44,7 +44,7 @@ namespace CCPClient
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
         public static InetAddress getByName(string name)
         {
