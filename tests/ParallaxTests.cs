@@ -102,7 +102,10 @@ namespace IrisTests
             Assert.Equal(-1, ScriptExecutor.IsScriptSynaxCorrect(Script("macro a", "", "\t move 1 to 5 ;;  ", "endmacro")));
             Assert.Equal(4, ScriptExecutor.IsScriptSynaxCorrect(Script("macro a", "", "wait 1;", "jump 3;", "endmacro")));
             Assert.Equal(2, ScriptExecutor.IsScriptSynaxCorrect(Script("macro a", "macro b", "endmacro")));
-            Assert.Equal(1, ScriptExecutor.IsScriptSynaxCorrect(Script("endmacro")));
+            string fixedLater = Script("endmacro");
+            Assert.Equal(1, ScriptExecutor.IsScriptSynaxCorrect(fixedLater));
+            File.WriteAllLines(fixedLater, new[] { "macro a", "endmacro" });
+            Assert.Equal(-1, ScriptExecutor.IsScriptSynaxCorrect(fixedLater));
             Assert.False(ScriptExecutor.IsLineSyntaxCorrect("move 1 to;"));
             Assert.True(ScriptExecutor.IsLineSyntaxCorrect("   power all on;;"));
         }
@@ -122,6 +125,28 @@ namespace IrisTests
 
             log = Logged(() => ScriptExecutor.RunLine(controller, 2, "move 3 to 350;"));
             Assert.Contains("ASP channel 13 ramp 10 to 875", log);
+            ScriptExecutor.RunLine(controller, 2, "move 1to700;");
+            Assert.True(TestSupport.WaitFor(() => !ScriptExecutor.Pod2Running, 10));
+        }
+
+        [Fact]
+        public void ARunAskedForWhileThePodIsBusyWaitsForItsEnd()
+        {
+            ParallaxController controller = new ParallaxController();
+            Assert.True(controller.Connect());
+            string script = Script("macro first", "call pause;", "move 1 to 700;", "endmacro",
+                "macro pause", "move 1 to -700;", "wait 10;", "endmacro", "macro second", "move 1 to 1400;", "endmacro");
+            Thread first = new Thread(() => ScriptExecutor.RunScriptMacro(controller, script, "first", 1));
+            string[] log = Logged(() =>
+            {
+                first.Start();
+                Thread.Sleep(500);
+                Assert.True(ScriptExecutor.RunScriptMacro(controller, script, "second", 1));
+                first.Join();
+            });
+            Assert.Equal(new[] { "ASP channel 0 ramp 10 to 500", "ASP channel 0 ramp 10 to 1000", "ASP channel 0 ramp 10 to 1250" },
+                log.Where(l => l.StartsWith("ASP channel 0 ")));
+            Assert.True(TestSupport.WaitFor(() => !ScriptExecutor.Pod1Running, 10));
         }
 
         [Fact]

@@ -414,12 +414,12 @@ namespace ParallaxControllerLibrary
         //make two attempts to determine whether or not the port connection has been lost
         private void VerifyConnect()
         {
-            // Probes at 2400 and treats two empty version replies as a lost link, which triggers a
-            // full reconnect.
+            // Probes at the connected baud and treats two empty version replies as a lost link,
+            // which triggers a full reconnect.
             string a, b;
             a = b = "";
-            SerialInterface.GetVersion(comPort, 2400, out a);
-            SerialInterface.GetVersion(comPort, 2400, out b);
+            SerialInterface.GetVersion(comPort, baud, out a);
+            SerialInterface.GetVersion(comPort, baud, out b);
             if (a == "" && b == "")
                 Connect(controllerIndex);
             else

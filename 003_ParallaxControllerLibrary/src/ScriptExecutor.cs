@@ -110,6 +110,13 @@ namespace ParallaxControllerLibrary
 		private static Mutex pod3Mutex = new Mutex();
 
 		/// <summary>
+		/// Set on the thread that is running a pod's script, so that the script's "call" lines run
+		/// inside that run instead of waiting in the pod's queue behind it.
+		/// </summary>
+		[ThreadStatic]
+		private static bool runningScript;
+
+		/// <summary>
 		/// Executes the given macro of the given script.
 		/// </summary>
 		/// <param name="controller">Controller used to execute this macro.</param>
@@ -226,19 +233,28 @@ namespace ParallaxControllerLibrary
 					if(line.Length > 6 && line.Substring(0, 6).ToLower() == "macro ")
 					{
 						if(readMacroName != null)
+						{
+							file.Close();
 							return lineNum;
+						}
 						readMacroName = line.Substring(6, line.Length - 6);
 					}
 					else if(line.ToLower() == "endmacro")
 					{
 						if(readMacroName == null)
+						{
+							file.Close();
 							return lineNum;
+						}
 						readMacroName = null;
 					}
 					else
 					{
 						if(!IsLineSyntaxCorrect(line))
+						{
+							file.Close();
 							return lineNum;
+						}
 					}
 				}
 
@@ -306,6 +322,14 @@ namespace ParallaxControllerLibrary
 		/// </summary>
 		private static void RunMacro(ParallaxController controller, ref List<Macro> macros, int pod, Macro macro)
 		{
+			// A "call" line of the script this thread is running runs at once, inside that run.
+			if(runningScript)
+			{
+				foreach(string line in macro.lines)
+					RunLineHelper(controller, ref macros, pod, line);
+				return;
+			}
+
 			// The run is captured in full so it can be replayed later from the queue exactly as it
 			// was requested.
 			bool execute = false;
@@ -322,17 +346,7 @@ namespace ParallaxControllerLibrary
 				if(pod1ScriptExecuting)
 				{
 					pod1ScriptQueue.Enqueue(myRun);
-
-					pod1ScriptExecuting = false;
-					if(pod1ScriptQueue.Count > 0)
-					{
-						ScriptRun nextRun = pod1ScriptQueue.Dequeue();
-						pod1Mutex.ReleaseMutex();
-						RunMacro(nextRun.controller, ref nextRun.macros, nextRun.pod, nextRun.macro);
-
-					}
-					else
-						pod1Mutex.ReleaseMutex();
+					pod1Mutex.ReleaseMutex();
 					return;
 				}
 				else
@@ -350,16 +364,7 @@ namespace ParallaxControllerLibrary
 				if(pod2ScriptExecuting)
 				{
 					pod2ScriptQueue.Enqueue(myRun);
-
-					pod2ScriptExecuting = false;
-					if(pod2ScriptQueue.Count > 0)
-					{
-						ScriptRun nextRun = pod2ScriptQueue.Dequeue();
-						pod2Mutex.ReleaseMutex();
-						RunMacro(nextRun.controller, ref nextRun.macros, nextRun.pod, nextRun.macro);
-					}
-					else
-						pod2Mutex.ReleaseMutex();
+					pod2Mutex.ReleaseMutex();
 					return;
 				}
 				else
@@ -375,16 +380,7 @@ namespace ParallaxControllerLibrary
 				if(pod3ScriptExecuting)
 				{
 					pod3ScriptQueue.Enqueue(myRun);
-
-					pod3ScriptExecuting = false;
-					if(pod3ScriptQueue.Count > 0)
-					{
-						ScriptRun nextRun = pod3ScriptQueue.Dequeue();
-						pod3Mutex.ReleaseMutex();
-						RunMacro(nextRun.controller, ref nextRun.macros, nextRun.pod, nextRun.macro);
-					}
-					else
-						pod3Mutex.ReleaseMutex();
+					pod3Mutex.ReleaseMutex();
 					return;
 				}
 				else
@@ -400,11 +396,15 @@ namespace ParallaxControllerLibrary
 			{
 				// Lines run one at a time on the calling thread, so moves and waits block the
 				// caller until they finish.
+				runningScript = true;
 				foreach(string line in macro.lines)
 					RunLineHelper(controller, ref macros, pod, line);
+				runningScript = false;
 
-				// The run has ended, so the pod's flag is cleared under its mutex.
+				// The run has ended, so the pod's flag is cleared under its mutex and the next
+				// queued run, if any, starts.
 				Mutex podMutex = pod == 1 ? pod1Mutex : pod == 2 ? pod2Mutex : pod3Mutex;
+				Queue<ScriptRun> podQueue = pod == 1 ? pod1ScriptQueue : pod == 2 ? pod2ScriptQueue : pod3ScriptQueue;
 				podMutex.WaitOne();
 				if(pod == 1)
 					pod1ScriptExecuting = false;
@@ -412,7 +412,14 @@ namespace ParallaxControllerLibrary
 					pod2ScriptExecuting = false;
 				else
 					pod3ScriptExecuting = false;
-				podMutex.ReleaseMutex();
+				if(podQueue.Count > 0)
+				{
+					ScriptRun nextRun = podQueue.Dequeue();
+					podMutex.ReleaseMutex();
+					RunMacro(nextRun.controller, ref nextRun.macros, nextRun.pod, nextRun.macro);
+				}
+				else
+					podMutex.ReleaseMutex();
 			}
 		}
 
@@ -486,7 +493,7 @@ namespace ParallaxControllerLibrary
 			if(items.Length == 1)
 			{
 				string[] items2 = items[0].Split(' ');
-				if(items2[1].ToLower() == "to" && IsInteger(items2[2]))
+				if(items2.Length == 3 && items2[1].ToLower() == "to" && IsInteger(items2[2]))
 				{
 					if(IsInteger(items2[0]))
 						controller.SetServoPosition(pod, int.Parse(items2[0]), int.Parse(items2[2]));
@@ -519,7 +526,6 @@ namespace ParallaxControllerLibrary
 			int waitTime = sleepTime - delta - 100;
 			if(waitTime > 0)
 			{
-				Thread.Sleep(waitTime);
 				if(pod == 1)
 				{
 					// waitTime * 10000 converts ms to ticks. The finish time only ever moves
@@ -540,6 +546,7 @@ namespace ParallaxControllerLibrary
 					if(time > pod3FinishTime)
 						pod3FinishTime = time;
 				}
+				Thread.Sleep(waitTime);
 			}
 		}
 

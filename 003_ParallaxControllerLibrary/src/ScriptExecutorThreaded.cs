@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Timers;
 
@@ -74,6 +75,7 @@ namespace ParallaxControllerLibrary
         /// the macro is queued and the method returns false. An unknown pod or failed syntax check
         /// also returns false.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RunScriptMacro(string filename, string macro, int pod)
         {
             // The syntax check signals success with -1.
@@ -132,6 +134,7 @@ namespace ParallaxControllerLibrary
         /// Works like RunScriptMacro but for a single line: true means it started now, and false
         /// means it was queued or rejected.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RunLine(string text, int pod)
         {
             if (ScriptExecutor.IsLineSyntaxCorrect(text))
@@ -220,9 +223,10 @@ namespace ParallaxControllerLibrary
 
         /// <summary>
         /// Runs on a timer thread while RunScriptMacro and RunLine enqueue from the caller's
-        /// thread, and the queues have no lock. At most one job per section starts on each tick, so
-        /// queued work starts up to a second after the previous job ends.
+        /// thread, so each of them holds this executor's lock. At most one job per section starts
+        /// on each tick, so queued work starts up to a second after the previous job ends.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void UpdatePodQueues(object sender, EventArgs args)
         {
             // A section that has never had a thread stays null and is skipped. Only jobs queued
@@ -284,6 +288,7 @@ namespace ParallaxControllerLibrary
         /// True while jobs are queued or ScriptExecutor reports the section busy. The short gap
         /// between a job ending and the timer starting the next one still counts as running.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool IsPodRunning(int pod)
         {
             if (pod == 1)
