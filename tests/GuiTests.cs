@@ -135,6 +135,15 @@ namespace IrisTests
                         Assert.NotNull(Get<PictureBox>(loader, "picBorderTopLeft").BackgroundImage);
                     }
 
+                    // A save over the theme that fails keeps the theme saved before.
+                    string[] before = File.ReadAllLines(Path.Combine(saved, "theme.dat"));
+                    Directory.CreateDirectory(Path.Combine(saved, "theme.dat.new"));
+                    var failed = Answering(() => Call(builder, "SaveTheme", "tested"));
+                    Assert.Equal("Error, could not save GUI.", failed[0]);
+                    Directory.Delete(Path.Combine(saved, "theme.dat.new"));
+                    Assert.Equal(before, File.ReadAllLines(Path.Combine(saved, "theme.dat")));
+                    Assert.Equal(9, Directory.GetFiles(Path.Combine(saved, "Panel"), "*.jpg").Length);
+
                     var locked = Answering(() => Call(builder, "SaveTheme", "default"));
                     Assert.Equal(new[] { "Theme is locked. It cannot be overwritten." }, locked);
 
@@ -168,6 +177,20 @@ namespace IrisTests
                 var messages = Answering(() => Assert.False(IrisGuiVariables.SetTheme("broken", false)));
                 Assert.Equal(new[] { "Error: Could not load 'broken' theme" }, messages);
                 Assert.Equal("default", IrisGuiVariables.CurrentGuiName);
+
+                // A theme whose last panel image is missing leaves the panels drawable.
+                string shipped = Path.Combine(IrisGuiVariables.ThemesAbsolutePath.Replace('\\', '/'), "default");
+                File.Copy(Path.Combine(shipped, "theme.dat"), Path.Combine(broken, "theme.dat"), true);
+                foreach (string folder in new[] { "Panel", "PanelInternal" })
+                {
+                    Directory.CreateDirectory(Path.Combine(broken, folder));
+                    foreach (string image in Directory.GetFiles(Path.Combine(shipped, folder)))
+                        File.Copy(image, Path.Combine(broken, folder, Path.GetFileName(image)));
+                }
+                File.Delete(Path.Combine(broken, "PanelInternal", "background.jpg"));
+                Answering(() => Assert.False(IrisGuiVariables.SetTheme("broken", false)));
+                IrisGuiVariables.GetPanelImage(40, 40).Dispose();
+                IrisGuiVariables.GetPanelInteralImage(40, 40).Dispose();
             }
             finally
             {

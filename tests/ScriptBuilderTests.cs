@@ -110,6 +110,43 @@ namespace IrisTests
         }
 
         [Fact]
+        public void ArmBuilderAddsToTheMacroAndLineSelectedAfterADeleteOrALoad()
+        {
+            try
+            {
+                using (FrmScriptBuilder builder = new FrmScriptBuilder(1))
+                {
+                    Action<string> wait = text =>
+                    {
+                        Get<TextBox>(builder, "txtDeciseconds").Text = text;
+                        Click(builder, "btnWaitAdd");
+                    };
+                    AddMacro(builder, "wave");
+                    Answering(() => Call(Get<List<Macro>>(builder, "macros")[0], "lblDelete_Click", null, EventArgs.Empty), d => DialogResult.Yes);
+                    AddMacro(builder, "wave");
+                    wait("1");
+                    wait("2");
+                    wait("3");
+                    Macro wave = Get<List<Macro>>(builder, "macros")[0];
+                    wave.CodeLines[1].Select();
+                    wave.RemoveCodeLine(wave.CodeLines[1]);
+                    wait("4");
+                    Assert.Equal("macro wave\nWait 1;\nWait 3;\nWait 4;\nendmacro\n", Code(builder));
+
+                    Click(builder, "btnSave", d => Name(d, "selecttest"));
+                    Click(builder, "btnLoad", d => Name(d, "selecttest"));
+                    Call(Get<List<Macro>>(builder, "macros")[0], "panel_Click", null, EventArgs.Empty);
+                    wait("5");
+                    Assert.Equal("macro wave\nWait 1;\nWait 3;\nWait 4;\nWait 5;\nendmacro\n", Code(builder));
+                }
+            }
+            finally
+            {
+                Delete("selecttest");
+            }
+        }
+
+        [Fact]
         public void RightClickOnAPositionOpensASliderThatChangesThatMove()
         {
             CodeLineMotorMove line = new CodeLineMotorMove(1, 100);
@@ -153,8 +190,11 @@ namespace IrisTests
                     ClickCell(drive.WheelMovements[1][0], MouseButtons.Left);
                     ClickCell(drive.WheelMovements[1][1], MouseButtons.Right);
                     Get<CheckBox>(wheels, "chkDeleteMode").Checked = true;
+                    Call(drive.WheelMovements[10][1], "mainPanel_MouseEnter", null, EventArgs.Empty);
                     ClickCell(drive.WheelMovements[10][1], MouseButtons.Left);
                     Assert.Equal(expected, Get<TextBox>(wheels, "txtCode").Text);
+                    // The deleted cell no longer takes the wheel it had while hovered.
+                    Get<MouseEventHandler>(typeof(Hooks.UserActivityMonitor.HookManager), "mouseWheel")?.Invoke(null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
 
                     Click(wheels, "btnSave", d => Name(d, "wheeltest"));
                     File.AppendAllText(file, "macro spin\ncall drive;\nendmacro\n");
@@ -165,12 +205,13 @@ namespace IrisTests
 
                     // Loading over the edited macros shows and hands clicks to the loaded columns only.
                     wheels.Show();
+                    Panel editor = Get<Panel>(wheels, "pnlEditor");
                     AddMacro(wheels, "turn");
+                    Assert.Equal(2 * drive.WheelMovements.Count, editor.Controls.Cast<Control>().Count(c => c.Visible));
                     Get<ListBox>(wheels, "lstMacros").SelectedIndex = 1;
                     Click(wheels, "btnAddColumns10");
                     Click(wheels, "btnLoad", d => Name(d, "wheeltest"));
                     MacroWheelMove reloaded = (MacroWheelMove)Get<ListBox>(wheels, "lstMacros").Items[0];
-                    Panel editor = Get<Panel>(wheels, "pnlEditor");
                     Assert.Equal(2 * reloaded.WheelMovements.Count, editor.Controls.Cast<Control>().Count(c => c.Visible));
                     Assert.Same(reloaded.WheelMovements[0][0].Panel, editor.GetChildAtPoint(new System.Drawing.Point(1, 1), GetChildAtPointSkip.Invisible));
                 }

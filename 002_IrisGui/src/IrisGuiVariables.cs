@@ -129,12 +129,12 @@ namespace IrisGui
             get { return panelInternalBackground; }
         }
 
+        private static string appName = "Iris5";
+
         private static string guiConfigLocalPath = "\\GuiConfig\\" + appName + "\\";
         private static string guiConfigThemesLocalPath = "\\GuiConfig\\Themes\\";
         private static string guiWelcomeIconsLocalPath = "\\GuiConfig\\WelcomeIcons\\";
 
-
-        private static string appName = "Iris5";
 
         private static string guiConfigAbsolutePath = Application.StartupPath + guiConfigLocalPath;
         private static string welcomeIconsAbsolutePath = Application.StartupPath + guiWelcomeIconsLocalPath;
@@ -231,8 +231,8 @@ namespace IrisGui
         /// Reads theme.dat in a fixed line order: eleven "r,g,b" colours, then main and internal
         /// spacing, then main and internal title heights. After that it loads eighteen panel
         /// images. With setConfig true, the name is written to current.dat before loading, so it
-        /// stays saved even if the load fails. On failure guiName becomes "default", but fields
-        /// already assigned keep their new values.
+        /// stays saved even if the load fails. On failure guiName becomes "default" and, for any
+        /// other theme, the default theme is loaded, so no panel image is left disposed.
         /// </summary>
         public static bool SetTheme(string theme, bool setConfig)
         {
@@ -290,8 +290,8 @@ namespace IrisGui
                 if( panelInternalBackground != null) panelInternalBackground.Dispose();
 
                 // Image.FromFile keeps the file locked for the image's lifetime, so old images are
-                // disposed before new ones load. If a load throws partway, the earlier fields hold
-                // new images and the later fields hold the disposed old ones.
+                // disposed before new ones load. If a load throws partway, the later fields hold
+                // the disposed old ones until the catch loads the default theme.
                 panelCornerTL = Image.FromFile(ThemesAbsolutePath + guiName + "\\Panel\\tl.jpg");
                 panelCornerTR = Image.FromFile(ThemesAbsolutePath + guiName + "\\Panel\\tr.jpg");
                 panelCornerBL = Image.FromFile(ThemesAbsolutePath + guiName + "\\Panel\\bl.jpg");
@@ -320,6 +320,8 @@ namespace IrisGui
                 guiName = "default";
                 if (outFile != null) outFile.Close();
                 if( inFile != null ) inFile.Close();
+                if (theme.ToLower() != "default")
+                    SetTheme("default", false);
                 return false;
             }
         }
@@ -382,7 +384,8 @@ namespace IrisGui
                 g.DrawImage(panelBottom, c, height - panelBottom.Height, panelBottom.Width, panelBottom.Height);
             g.DrawImage(panelCornerBL, 0, height - panelCornerBL.Height, panelCornerBL.Width, panelCornerBL.Height);
             g.DrawImage(panelCornerBR, width - panelCornerBR.Width, height - panelCornerBR.Height, panelCornerBR.Width, panelCornerBR.Height);
-            
+            g.Dispose();
+
             return panelImage;
         }
         /// <summary>
@@ -408,6 +411,7 @@ namespace IrisGui
                 g.DrawImage(panelInternalBottom, c, height - panelInternalBottom.Height, panelInternalBottom.Width, panelInternalBottom.Height);
             g.DrawImage(panelInternalCornerBL, 0, height - panelInternalCornerBL.Height, panelInternalCornerBL.Width, panelInternalCornerBL.Height);
             g.DrawImage(panelInternalCornerBR, width - panelInternalCornerBR.Width, height - panelInternalCornerBR.Height, panelInternalCornerBR.Width, panelInternalCornerBR.Height);
+            g.Dispose();
 
             return panelInternalImage;
         }

@@ -28,9 +28,10 @@ namespace IrisGui
         /// <param name="path"></param>
         public static void ReadVersion(string path)
         {
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = File.OpenText(path);
+                sr = File.OpenText(path);
 
                 string line = sr.ReadLine();
                 // Spaces are removed so that "4 . 2 . 1000" parses the same as "4.2.1000".
@@ -57,6 +58,7 @@ namespace IrisGui
             }
             catch
             {
+                if (sr != null) sr.Close();
                 // Any exception, such as a missing file or a non-numeric part, sets the fallback
                 // version and warns the user.
                 major = 4;

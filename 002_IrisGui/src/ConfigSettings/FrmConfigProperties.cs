@@ -48,9 +48,9 @@ namespace IrisGui.ConfigSettings
         private void LoadStartupPrograms()
         {
             loadSuccessStartupPrograms = true;
+            StreamReader input = null;
             try
             {
-                StreamReader input;
                 // The file name is appended to the base path with no separator, so the base path
                 // has to end with one.
                 input = File.OpenText(IrisGuiVariables.GuiConfigAbsolutePath + "guiLaunch.dat");
@@ -85,6 +85,7 @@ namespace IrisGui.ConfigSettings
             }
             catch (Exception x)
             {
+                if (input != null) input.Close();
                 loadSuccessStartupPrograms = false;
                 MessageBox.Show("Error loading Startup Programs config file.  You will not be able to modify it. (Error: " + x.Message + ")");
             }
@@ -135,10 +136,11 @@ namespace IrisGui.ConfigSettings
                 MessageBox.Show("Error loading CCP Modules config file.  You will not be able to modify it. (Error: " + x.Message + ")");
             }
             loadSuccessCcpIpPort = true;
+            StreamReader ipPortInput = null;
             try
             {
                 StreamReader input;
-                input = File.OpenText(Application.StartupPath + "\\config\\config.dat");
+                input = ipPortInput = File.OpenText(Application.StartupPath + "\\config\\config.dat");
                 string line = input.ReadLine();
                 txtCcpIp.Text = line.Substring(4, line.Length - 4);
                 line = input.ReadLine();
@@ -152,6 +154,7 @@ namespace IrisGui.ConfigSettings
             }
             catch (Exception x)
             {
+                if (ipPortInput != null) ipPortInput.Close();
                 loadSuccessCcpIpPort = false;
                 MessageBox.Show("Error loading CCP IP/Port config file.  You will not be able to modify it. (Error: " + x.Message + ")");
             }
@@ -316,10 +319,10 @@ namespace IrisGui.ConfigSettings
             if (lstStartupProgramsLines.SelectedItems.Count > 0)
             {
                 string selectedItem = lstStartupProgramsLines.SelectedItem.ToString();
-                int selectedIndex = lstStartupProgramsLines.Items.IndexOf(selectedItem);
+                int selectedIndex = lstStartupProgramsLines.SelectedIndex;
                 if (selectedIndex != 0)
                 {
-                    lstStartupProgramsLines.Items.Remove(selectedItem);
+                    lstStartupProgramsLines.Items.RemoveAt(selectedIndex);
                     lstStartupProgramsLines.Items.Insert(selectedIndex - 1, selectedItem);
                     // Reselecting the moved line lets repeated clicks keep moving the same entry
                     // and keeps the move buttons enabled.
@@ -334,10 +337,10 @@ namespace IrisGui.ConfigSettings
             if (lstStartupProgramsLines.SelectedItems.Count > 0)
             {
                 string selectedItem = lstStartupProgramsLines.SelectedItem.ToString();
-                int selectedIndex = lstStartupProgramsLines.Items.IndexOf(selectedItem);
+                int selectedIndex = lstStartupProgramsLines.SelectedIndex;
                 if (selectedIndex != lstStartupProgramsLines.Items.Count - 1)
                 {
-                    lstStartupProgramsLines.Items.Remove(selectedItem);
+                    lstStartupProgramsLines.Items.RemoveAt(selectedIndex);
                     lstStartupProgramsLines.Items.Insert(selectedIndex + 1, selectedItem);
                     lstStartupProgramsLines.SelectedIndex = selectedIndex + 1;
                 }

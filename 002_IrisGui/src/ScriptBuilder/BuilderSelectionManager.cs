@@ -14,6 +14,7 @@ namespace IrisGui.ScriptBuilder {
             FrmPodSelection frm = new FrmPodSelection();
             frm.ShowDialog();
             result = frm.Pod;
+            frm.Dispose();
             Thread.Sleep(10);
             if (result == 1 || result == 2) {
                 FrmScriptBuilder sb = new FrmScriptBuilder(result);

@@ -76,7 +76,7 @@ namespace IrisGui.ScriptBuilder
             trkMotorPosition1.LargeChange = trkMotorPosition2.LargeChange = trkMotorPosition3.LargeChange = trkMotorPosition4.LargeChange = 
                 trkMotorPosition5.LargeChange = trkMotorPosition6.LargeChange = trkMotorPosition7.LargeChange = 10;
 
-            // For pod 3, sliders 3 to 6 are disabled as well as hidden. The move buttons check
+            // For pod 3, sliders 3 to 7 are disabled as well as hidden. The move buttons check
             // Enabled, so these motors are left out of move commands.
             if (pod == 3)
             {
@@ -84,6 +84,7 @@ namespace IrisGui.ScriptBuilder
                 trkMotorPosition4.Enabled = false;
                 trkMotorPosition5.Enabled = false;
                 trkMotorPosition6.Enabled = false;
+                trkMotorPosition7.Enabled = false;
 
                 trkMotorPosition3.Visible = false;
                 trkMotorPosition4.Visible = false;
@@ -225,6 +226,8 @@ namespace IrisGui.ScriptBuilder
                 macros.Remove(toRemove);
                 toRemove.MacroPanel.Dispose();
                 cmbCallMacro.Items.Remove(name);
+                if (selectedMacro == toRemove)
+                    selectedMacro = null;
             }
 
             //check if the deleted macro is called anywhere
@@ -987,6 +990,7 @@ namespace IrisGui.ScriptBuilder
                         this.currentFilename = saveString;
                     }
                 }
+                saveAs.Dispose();
             }
         }
 
@@ -1006,13 +1010,17 @@ namespace IrisGui.ScriptBuilder
             load.ShowDialog(this);
 
             if (load.DialogResult == DialogResult.Cancel)
+            {
+                load.Dispose();
                 return;
+            }
 
             // AddMacro(Macro) never clears changesSaved, so a freshly loaded script stays marked
             // as saved.
             changesSaved = true;
             string filename = scriptsFolder + load.Scriptname + ".script";
             currentFilename = load.Scriptname;
+            load.Dispose();
 
             Macro[] importMacros = FileOperations.Load(filename, true);
 
@@ -1021,6 +1029,7 @@ namespace IrisGui.ScriptBuilder
                 m.MacroPanel.Dispose();
 
             macros = new List<Macro>();
+            selectedMacro = null;
             cmbCallMacro.Items.Clear();
 
             //import

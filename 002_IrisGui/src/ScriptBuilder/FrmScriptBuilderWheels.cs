@@ -238,6 +238,7 @@ namespace IrisGui.ScriptBuilder
                         currentFilename = newName;
                     }
                 }
+                r.Dispose();
             }
         }
 
@@ -247,6 +248,7 @@ namespace IrisGui.ScriptBuilder
             r.ShowDialog(this);
             if (r.DialogResult == DialogResult.Cancel)
             {
+                r.Dispose();
                 return;
             }
 
@@ -254,7 +256,7 @@ namespace IrisGui.ScriptBuilder
             string filename = scriptsFolder + r.Scriptname + ".script";
             // The name is taken before the file is read, whatever the load returns.
             currentFilename = r.Scriptname;
-
+            r.Dispose();
 
             //Load all Macros
             Macro[] macros = FileOperations.Load(filename, true);
@@ -423,8 +425,9 @@ namespace IrisGui.ScriptBuilder
                 pnlEditor.Controls.Add(right.Panel);
                 left.Panel.Top = 0;
                 right.Panel.Top = left.Panel.Bottom;
-                left.Panel.Show();
-                right.Panel.Show();
+                // Only the selected macro's columns are shown; another macro's stay hidden until
+                // it is selected.
+                left.Panel.Visible = right.Panel.Visible = macro == selectedMacro;
 
                 //Setup Form
                 SetScrollbarSize();

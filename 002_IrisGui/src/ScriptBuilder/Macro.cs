@@ -167,6 +167,8 @@ namespace IrisGui.ScriptBuilder {
 
         public void RemoveCodeLine(CodeLine codeLine) {
             this.codeLines.Remove(codeLine);
+            if (selectedCodeLine == codeLine)
+                selectedCodeLine = null;
             // Disposing the panel also removes it from the macro panel's controls.
             codeLine.Panel.Dispose();
             OrderCodeLines();

@@ -83,6 +83,9 @@ namespace IrisGui.ScriptBuilder {
                 }
 
                 UpdateImage();
+                if (parentMacro != null) {
+                    parentMacro.Update();
+                }
             }
         }
 
@@ -189,11 +192,14 @@ namespace IrisGui.ScriptBuilder {
         }
 
         /// <summary>
-        /// References are cleared, so a second call does nothing.
+        /// References are cleared, so a second call does nothing. The wheel hook is detached too,
+        /// as a cell deleted under the pointer gets no MouseLeave.
         /// </summary>
         public void Dispose() {
+            Hooks.UserActivityMonitor.HookManager.MouseWheel -= HookManager_MouseWheel;
             if (this.mainPanelLabel != null) {
                 this.mainPanelLabel.Dispose();
+                this.mainPanelLabel.Font.Dispose();
             }
 
             this.mainPanelLabel = null;

@@ -1475,6 +1475,7 @@ namespace IrisGui.ThemeBuilder
             }
             else if (picBorderBottom.BackgroundImage != null && picBorderBottomLeft.BackgroundImage != null && picBorderBottomRight.BackgroundImage != null && picBorderInternalBottom.BackgroundImage != null && picBorderInternalBottomLeft.BackgroundImage != null && picBorderInternalBottomRight.BackgroundImage != null && picBorderInternalLeft.BackgroundImage != null && picBorderInternalRight.BackgroundImage != null && picBorderInternalTop.BackgroundImage != null && picBorderInternalTopLeft.BackgroundImage != null && picBorderInternalTopRight.BackgroundImage != null && picBorderLeft.BackgroundImage != null && picBorderRight.BackgroundImage != null && picBorderTop.BackgroundImage != null && picBorderTopLeft.BackgroundImage != null && picBorderTopRight.BackgroundImage != null && pnlInternal.BackgroundImage != null && pnlMain.BackgroundImage != null)
             {
+                bool existed = Directory.Exists(path);
                 try
                 {
                     // CreateDirectory does nothing for a folder that already exists, so saving
@@ -1595,10 +1596,14 @@ namespace IrisGui.ThemeBuilder
                     MessageBox.Show("Fail Reason: " + e.Message + "\n   " + e.StackTrace);
                     try
                     {
-                        // On any failure the whole theme folder is removed recursively, including
-                        // files from an earlier save and any .new files. Errors from this cleanup
-                        // and from the reload are swallowed.
-                        Directory.Delete(path, true);
+                        // On any failure the .new files of this save are removed, so a theme
+                        // saved before keeps its files; a folder this save created is removed
+                        // whole. Errors from this cleanup and from the reload are swallowed.
+                        if (existed)
+                            foreach (String file in Directory.GetFiles(path, "*.new", SearchOption.AllDirectories))
+                                File.Delete(file);
+                        else
+                            Directory.Delete(path, true);
 
                         LoadTheme(path);
                     }

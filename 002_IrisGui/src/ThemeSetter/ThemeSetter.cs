@@ -27,9 +27,11 @@ namespace IrisGui.ThemeSetter
             if (frmThemeToLoad.DialogResult == DialogResult.OK)
             {
                 IrisGuiVariables.SetTheme(frmThemeToLoad.Theme, true);
+                frmThemeToLoad.Dispose();
                 return true;
             }
 
+            frmThemeToLoad.Dispose();
             return false;
         }
 	}

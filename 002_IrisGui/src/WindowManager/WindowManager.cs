@@ -63,9 +63,13 @@ namespace IrisGui.WindowManager
         {
             List<WindowInfo> returnVal = new List<WindowInfo>();
 
-            foreach(WindowInfo curInfo in irisWindows)
+            // The hook callback adds windows from another thread, so the list is read under its lock.
+            lock (irisWindows)
             {
-                returnVal.Add(curInfo);
+                foreach(WindowInfo curInfo in irisWindows)
+                {
+                    returnVal.Add(curInfo);
+                }
             }
 
             return returnVal;
@@ -138,7 +142,7 @@ namespace IrisGui.WindowManager
                 while (!doneLaunching)
                 {
                     Thread.Sleep(100);
-                    foreach (WindowInfo curWindowInfo in irisWindows)
+                    foreach (WindowInfo curWindowInfo in GetWindows())
                     {
                         if (curWindowInfo.GetTitle().ToUpper().Contains(titleOpenDone.ToUpper()))
                         {
@@ -229,7 +233,10 @@ namespace IrisGui.WindowManager
                 DllImports.SetParent(windowHandle, parentHandle);
 
                 WindowInfo newInfo = new WindowInfo(windowHandle, irisIcon, title);
-                irisWindows.Add(newInfo);
+                lock (irisWindows)
+                {
+                    irisWindows.Add(newInfo);
+                }
 
                 // Sizes the docked window to fill the parent, placed at its top-left corner.
                 DllImports.SetWindowPos(windowHandle, IntPtr.Zero, 0, 0, parentWidth, parentHeight, 0x0000);
