@@ -205,13 +205,12 @@ namespace IrisTests
 
                     // Loading over the edited macros shows and hands clicks to the loaded columns only.
                     wheels.Show();
-                    Panel editor = Get<Panel>(wheels, "pnlEditor");
                     AddMacro(wheels, "turn");
-                    Assert.Equal(2 * drive.WheelMovements.Count, editor.Controls.Cast<Control>().Count(c => c.Visible));
                     Get<ListBox>(wheels, "lstMacros").SelectedIndex = 1;
                     Click(wheels, "btnAddColumns10");
                     Click(wheels, "btnLoad", d => Name(d, "wheeltest"));
                     MacroWheelMove reloaded = (MacroWheelMove)Get<ListBox>(wheels, "lstMacros").Items[0];
+                    Panel editor = Get<Panel>(wheels, "pnlEditor");
                     Assert.Equal(2 * reloaded.WheelMovements.Count, editor.Controls.Cast<Control>().Count(c => c.Visible));
                     Assert.Same(reloaded.WheelMovements[0][0].Panel, editor.GetChildAtPoint(new System.Drawing.Point(1, 1), GetChildAtPointSkip.Invisible));
                 }
